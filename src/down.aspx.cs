@@ -1,0 +1,78 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Text.RegularExpressions;
+
+public partial class down : System.Web.UI.Page
+{
+    my_basic my_b = new my_basic();
+    my_conn my_c = new my_conn();
+    public string t1 = "";
+    public string ThunderEncode(string code)
+    {
+        code = "AA" + code + "ZZ";
+        string strURL = "";
+        byte[] bytes = System.Text.Encoding.GetEncoding(54936).GetBytes(code);
+        try
+        {
+            strURL = System.Convert.ToBase64String(bytes).ToString();
+        }
+        catch
+        {
+            strURL = code;
+        }
+        return "thunder://" + strURL;
+
+    }
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!Page.IsPostBack)
+        {
+            int id = int.Parse(Request.QueryString["id"].ToString());
+            DataTable rs = my_c.GetTable("select * from alravio_movie where id=" + id + "");
+            this.Title = rs.Rows[0]["u1"].ToString() + "高清免费下载";
+            int hits = int.Parse(rs.Rows[0]["hits"].ToString()) + 1;
+            my_c.genxin("update alravio_movie set hits=" + hits + " where id=" + id + "");
+            string file = "";
+            Regex r = new Regex("WORD-WRAP: break-word.*?rmvb", RegexOptions.Singleline);
+            MatchCollection matches = r.Matches(rs.Rows[0]["u3"].ToString());
+            foreach (Match c in matches)
+            {
+                Regex r1 = new Regex("http://.*?rmvb|ftp://.*?rmvb|ftp://.*?rm|ftp://.*?rm", RegexOptions.Singleline);
+                MatchCollection matches1 = r1.Matches(c.ToString());
+                foreach (Match mt in matches1)
+                {     
+                    if (file.IndexOf(mt.ToString())== -1)
+                    {    
+                    if (file == "")
+                        {
+                        file = mt.ToString();
+                        }
+                        else
+                        {
+                        file += "{alravio:file}" + mt.ToString(); 
+                        }
+                    }
+                }
+            }   
+            try
+            {
+                my_c.genxin("update alravio_movie set u4='" + file.Replace("'", "''") + "', u5='" + my_b.pinyin(rs.Rows[0]["u1"].ToString(), 1).Replace("'", "''") + "' where id=" + rs.Rows[0]["id"].ToString() + "");
+            }
+            catch { }
+            if (file != "")
+            {
+                String[] files = Regex.Split(file, "{alravio:file}");
+                for (int i = 0; i < files.Length; i++)
+                {
+                    t1 += "<a href=\"#\" thunderHref=" + ThunderEncode(files[i].ToString()) + " thunderPid=\"YOUR_THUNDER_PID\" thunderType=\"\" thunderResTitle=\"\" onClick=\"return OnDownloadClick_Simple(this,2,4)\" oncontextmenu=\"ThunderNetwork_SetHref(this)\" >" + files[i].ToString() + "</a>&nbsp;<a href=play.aspx?id=" + Request.QueryString["id"].ToString() + "&page=" + i + ">在线播放</a><br>";
+                }
+            }
+        }
+    }
+}

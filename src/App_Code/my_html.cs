@@ -19,9 +19,10 @@ public class my_html
             }
         }
         //分页
+        string link = "search.aspx?key=" + HttpUtility.UrlEncode(ctx.Request["key"]) + "&type=" + HttpUtility.UrlEncode(ctx.Request["type"]) + "&page=";
         for (int p = 1; p <= (rs.Rows.Count + 19) / 20; p++)
         {
-            html += "<a href='search.aspx?key=" + HttpUtility.UrlEncode(ctx.Request["key"]) + "&type=" + HttpUtility.UrlEncode(ctx.Request["type"]) + "&page=" + p + "'>" + p + "</a>&nbsp;";
+            html += "<a href='" + link + p + "'>" + p + "</a>&nbsp;";
         }
         ctx.Response.Write(html);
     }

@@ -20,6 +20,7 @@ public partial class play : System.Web.UI.Page
         {
             int id = int.Parse(Request.QueryString["id"].ToString());
             DataTable rs = my_c.GetTable("select * from alravio_movie where id=" + id + "");
+            if (rs.Rows.Count == 0) { Response.StatusCode = 404; Response.Write("影片不存在"); Response.End(); }
             this.Title = rs.Rows[0]["u1"].ToString() + "高清免费在线播放";
             int hits = int.Parse(rs.Rows[0]["hits"].ToString()) + 1;
             my_c.genxin("update alravio_movie set hits=" + hits + " where id=" + id + "");
@@ -34,7 +35,7 @@ public partial class play : System.Web.UI.Page
             MatchCollection matches = r.Matches(rs.Rows[0]["u3"].ToString());
             foreach (Match c in matches)
             {
-                Regex r1 = new Regex("http://.*?rmvb|ftp://.*?rmvb|ftp://.*?rm|ftp://.*?rm", RegexOptions.Singleline);
+                Regex r1 = new Regex("http://.*?rmvb|ftp://.*?rmvb|ftp://.*?rm|http://.*?rm", RegexOptions.Singleline);
                 MatchCollection matches1 = r1.Matches(c.ToString());
                 foreach (Match mt in matches1)
                 {     
@@ -59,6 +60,7 @@ public partial class play : System.Web.UI.Page
             if (file != "")
             {
                 String[] files = Regex.Split(file, "{alravio:file}");
+                if (zt < 0 || zt >= files.Length) zt = 0;
                 for (int i = 0; i < files.Length; i++)
                 {
                     t2 = files[zt].ToString();

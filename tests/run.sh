@@ -30,8 +30,8 @@ check "play: title, file 1 in the player, links" eval 'has "$p" 大话西游高�
 check "play: hit counted" [ "$(q 'select hits from alravio_movie where id=1')" = 2 ]
 e='<embed src="http://a.com/1.rmvb"'
 check "play: bad or past-the-end page means 0" eval 'has "$(get "play.aspx?id=1&page=x")" "$e" && has "$(get "play.aspx?id=1&page=2")" "$e"'
-code() { curl -s -o /dev/null -w %{http_code} "$url/$1"; }
-check "down and play: unknown id not found" [ "$(code down.aspx?id=99) $(code play.aspx?id=99)" = "404 404" ]
+c="-o /dev/null -w %{http_code}"
+check "down and play: unknown id not found" [ "$(get down.aspx?id=99 $c) $(get play.aspx?id=99 $c)" = "404 404" ]
 
 s=$(get search.aspx --data-urlencode key=大话)
 check "search: name holds the key" has "$s" "<a href=down.aspx?id=1>大话西游</a>"

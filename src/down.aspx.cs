@@ -20,7 +20,7 @@ public partial class down : System.Web.UI.Page
         byte[] bytes = System.Text.Encoding.GetEncoding(54936).GetBytes(code);
         try
         {
-            strURL = System.Convert.ToBase64String(bytes).ToString();
+            strURL = System.Convert.ToBase64String(bytes);
         }
         catch
         {
@@ -71,7 +71,7 @@ public partial class down : System.Web.UI.Page
                 String[] files = Regex.Split(file, "{alravio:file}");
                 for (int i = 0; i < files.Length; i++)
                 {
-                    t1 += "<a href=\"#\" thunderHref=" + ThunderEncode(files[i].ToString()) + " thunderPid=\"YOUR_THUNDER_PID\" thunderType=\"\" thunderResTitle=\"\" onClick=\"return OnDownloadClick_Simple(this,2,4)\" oncontextmenu=\"ThunderNetwork_SetHref(this)\" >" + files[i].ToString() + "</a>&nbsp;<a href=play.aspx?id=" + Request.QueryString["id"].ToString() + "&page=" + i + ">在线播放</a><br>";
+                    t1 += "<a href=\"#\" thunderHref=" + ThunderEncode(files[i]) + " thunderPid=\"YOUR_THUNDER_PID\" thunderType=\"\" thunderResTitle=\"\" onClick=\"return OnDownloadClick_Simple(this,2,4)\" oncontextmenu=\"ThunderNetwork_SetHref(this)\" >" + files[i] + "</a>&nbsp;<a href=play.aspx?id=" + Request.QueryString["id"] + "&page=" + i + ">在线播放</a><br>";
                 }
             }
         }

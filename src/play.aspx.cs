@@ -27,7 +27,7 @@ public partial class play : System.Web.UI.Page
             int zt = 0;
             try
             {
-                zt = int.Parse(Request.QueryString["page"].ToString());
+                zt = int.Parse(Request.QueryString["page"]);
             }
             catch { }
             string file = "";
@@ -63,7 +63,7 @@ public partial class play : System.Web.UI.Page
                 if (zt < 0 || zt >= files.Length) zt = 0;
                 for (int i = 0; i < files.Length; i++)
                 {
-                    t2 = files[zt].ToString();
+                    t2 = files[zt];
                     if (i > 0)
                     {
                         if (i % 10 == 0)
@@ -71,7 +71,7 @@ public partial class play : System.Web.UI.Page
                             t1 = t1 + "<br>";
                         }
                     }
-                    t1 += "<a href='play.aspx?id=" + Request.QueryString["id"].ToString() + "&page=" + i + "'>[" + i + "]</a>&nbsp;<a href=down.aspx?id=" + Request.QueryString["id"].ToString() + ">下载</a>&nbsp;&nbsp;";
+                    t1 += "<a href='play.aspx?id=" + Request.QueryString["id"] + "&page=" + i + "'>[" + i + "]</a>&nbsp;<a href=down.aspx?id=" + Request.QueryString["id"] + ">下载</a>&nbsp;&nbsp;";
                 }
             }
         }

@@ -17,13 +17,13 @@ public partial class search : System.Web.UI.Page
         if (!Page.IsPostBack)
         {
             int xs = 1;
-            try { xs = int.Parse(Request.QueryString["page"].ToString()); }
+            try { xs = int.Parse(Request.QueryString["page"]); }
             catch { }
             String key = "";
-            try { key = my_b.c_string(Request["key"].ToString()); }
+            try { key = my_b.c_string(Request["key"]); }
             catch { }
             String stype = "";
-            try { stype = Request["type"].ToString(); }
+            try { stype = Request["type"]; }
             catch { }
             if (stype == "z")  //拼音搜索
             {

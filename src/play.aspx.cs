@@ -24,10 +24,10 @@ public partial class play : System.Web.UI.Page
             this.Title = rs.Rows[0]["u1"].ToString() + "高清免费在线播放";
             int hits = int.Parse(rs.Rows[0]["hits"].ToString()) + 1;
             my_c.genxin("update alravio_movie set hits=" + hits + " where id=" + id + "");
-            int zt = 0;
+            int page = 0;
             try
             {
-                zt = int.Parse(Request.QueryString["page"]);
+                page = int.Parse(Request.QueryString["page"]);
             }
             catch { }
             string file = "";
@@ -60,10 +60,10 @@ public partial class play : System.Web.UI.Page
             if (file != "")
             {
                 String[] files = Regex.Split(file, "{alravio:file}");
-                if (zt < 0 || zt >= files.Length) zt = 0;
+                if (page < 0 || page >= files.Length) page = 0;
                 for (int i = 0; i < files.Length; i++)
                 {
-                    t2 = files[zt];
+                    t2 = files[page];
                     if (i > 0)
                     {
                         if (i % 10 == 0)

@@ -16,8 +16,8 @@ public partial class search : System.Web.UI.Page
     {
         if (!Page.IsPostBack)
         {
-            int xs = 1;
-            try { xs = int.Parse(Request.QueryString["page"]); }
+            int page = 1;
+            try { page = int.Parse(Request.QueryString["page"]); }
             catch { }
             String key = "";
             try { key = my_b.c_string(Request["key"]); }
@@ -27,11 +27,11 @@ public partial class search : System.Web.UI.Page
             catch { }
             if (stype == "z")  //拼音搜索
             {
-                my_h.set_search("alravio_movie", "u5 like '" + key + "%'",xs);
+                my_h.set_search("alravio_movie", "u5 like '" + key + "%'",page);
             }
             else if (stype == "m")  //影片名称搜索
             {
-                my_h.set_search("alravio_movie", "u1 like '%" + key + "%'",xs);
+                my_h.set_search("alravio_movie", "u1 like '%" + key + "%'",page);
             }
             else
             {
@@ -48,7 +48,7 @@ public partial class search : System.Web.UI.Page
                         my_c.genxin("insert into alravio_key (u1,u2) values('" + key + "','不启用')");
                     }
                 }
-                my_h.set_search("alravio_movie", "u1 like '%" + key + "%'",xs);
+                my_h.set_search("alravio_movie", "u1 like '%" + key + "%'",page);
             }
         }
     }

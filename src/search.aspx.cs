@@ -23,7 +23,7 @@ public partial class search : System.Web.UI.Page
             try { key = my_b.c_string(Request["key"]); }
             catch { }
             String stype = "";
-            try { stype = Request["type"]; }
+            try { stype = Request["type"].ToString(); }
             catch { }
             if (stype == "z")  //拼音搜索
             {
